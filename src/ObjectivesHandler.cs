@@ -111,7 +111,7 @@ public class ObjectivesHandler : MonoBehaviour
             }
 
             // For Kill objectives, each associated object counts as one required kill.
-            if (AllMissions[CurrentMission].Objectives[index].ObjectiveType == ObjectiveTypes.Kill)
+            if (AllMissions[CurrentMission].Objectives[index].ObjectiveType == ObjectiveTypes.kill)
             {
                 enemies = AllMissions[CurrentMission].Objectives[index].AssociatedObjects.Length;
             }
