@@ -33,7 +33,7 @@ namespace UnityEngine
         static double physicsTime;
         static KeyCode pressed;
 
-        public static bool quitRequested { get; internal set; }
+        public static bool quitRequested;
 
         /// <summary>Adds a scene to the build order; build creates its objects as a scene file would.</summary>
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
