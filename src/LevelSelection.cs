@@ -131,7 +131,9 @@ public void Go_To_GamePlay()
 
     public void WatchVideo()
     {
-
+        MainAdsManagerController.instance.removeall_rewardevent();
+        MainAdsManagerController.videocomplete += earningtext;
+        MainAdsManagerController.instance.show_AD_Video();
     }
 
     void earningtext(object sender, EventArgs e)

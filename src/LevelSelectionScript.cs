@@ -41,9 +41,8 @@ public class LevelSelectionScript : MonoBehaviour
 
     public void levelCheck()
     {
-        // This uses the key "unlockLevel" with a default of 1, which is a different key from the
-        // one unlockingLevels reads.
-        playerPrefUnlockValue = PlayerPrefs.GetInt("unlockLevel", 1);
+        // The count of unlocked levels, as GameManager.OnSucess and LevelSelection save it.
+        playerPrefUnlockValue = PlayerPrefs.GetInt("UnlockedLevel", 1);
         for (int i = 0; i < playerPrefUnlockValue; i++)
         {
             level[i].GetComponent<Button>().interactable = true;

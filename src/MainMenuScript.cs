@@ -25,7 +25,7 @@ public class MainMenuScript : MonoBehaviour
     public AudioSource Gamesounds;
     public AudioSource MusicButton;
 
-    private bool onetime = true;
+    private static bool onetime = true;
     public Text totalearning;
 
     public static bool PPolicy = true;
