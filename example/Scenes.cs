@@ -73,7 +73,7 @@ public static class Scenes
             var level = Make<Button>("level" + (i + 1), script.transform);
             level.interactable = false;
             script.level[i] = level.gameObject;
-            script.level2[i] = Make<Image>("level2", level.transform).gameObject;
+            script.level2[i] = Make<Image>("lock", level.transform).gameObject;
         }
     }
 
