@@ -147,8 +147,10 @@ public class GamePlayTests : GameTest
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("Ad: on_fail_sucess_commercial_AD", log.ToString());
         manager = Play(0);
+        log.GetStringBuilder().Clear();
         Click(manager.OnTimesup);
         Assert.True(Shown("Timeuppanel"));
+        Assert.Contains("Ad: on_fail_sucess_commercial_AD", log.ToString());
         Assert.False(Shown("pausedbt"));
     }
 
