@@ -66,10 +66,7 @@ public class GunShopTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("TotalEarning"));
         Assert.Equal("$ 0", Text("TotalEarning"));
         AssertShows("machinegun", false, null);
-        Load("MainMenu");
-        Click(() => Get<MainMenuScript>().Play());
-        Engine.Wait(5.1f);
-        Click(Get<GunSelectionScript>().Next);
+        Click(OpenShop(0).Next);
         AssertShows("machinegun", false, null);
     }
 
