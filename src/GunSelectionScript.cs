@@ -228,21 +228,18 @@ public class GunSelectionScript : MonoBehaviour
     }
 
     /// <summary>
-    /// This does not look at index. It buys the machine gun if it is unowned and affordable, then
-    /// the AK47 if the remaining balance covers it. Example: 1600 with neither owned becomes 1300,
-    /// then 100.
+    /// Buys the gun shown, the machine gun at index 1 or the AK47 at index 2, if it is unowned and
+    /// affordable. Example: 1600 with the AK47 shown becomes 400.
     /// </summary>
     public void Buy_Weapon()
     {
 
         SoundManager.Play();
        
-        // The outer gate uses the machine gun price (300). Below 300 the not-enough image shows.
-        // From 300 to 1199 with the machine gun already owned, nothing is bought and no image
-        // shows.
-        if(PlayerPrefs.GetInt("TotalEarning")>= priceofmachinegun){
+        // The outer gate uses the shown gun's price. Below it the not-enough image shows.
+        if(PlayerPrefs.GetInt("TotalEarning")>= (index == 2 ? priceofAk47 : priceofmachinegun)){
             
-            if (PlayerPrefs.GetInt("TotalEarning") >= priceofmachinegun && PlayerPrefs.GetInt("machinegun") == 0)
+            if (index == 1 && PlayerPrefs.GetInt("TotalEarning") >= priceofmachinegun && PlayerPrefs.GetInt("machinegun") == 0)
             {
                 Debug.Log("TotalEarning >= priceofmachinegun");
                 select.gameObject.SetActive(true);
@@ -256,7 +253,7 @@ public class GunSelectionScript : MonoBehaviour
                 TotalEarning.text ="$" + PlayerPrefs.GetInt("TotalEarning").ToString();
 
             }
-            if (PlayerPrefs.GetInt("TotalEarning") >= priceofAk47 && PlayerPrefs.GetInt("ak47") == 0)
+            if (index == 2 && PlayerPrefs.GetInt("TotalEarning") >= priceofAk47 && PlayerPrefs.GetInt("ak47") == 0)
             {
                 
 

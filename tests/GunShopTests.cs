@@ -71,13 +71,13 @@ public class GunShopTests : GameTest
     }
 
     [Fact]
-    public void BuyingTheAk47CostsTwelveHundred()
+    public void BuyingTheAk47CostsTwelveHundredAndBuysOnlyTheAk47()
     {
-        PlayerPrefs.SetInt("machinegun", 1);
         var shop = OpenShop(1250);
         Click(shop.Previous);
         Click(shop.Buy_Weapon);
         Assert.Equal(1, PlayerPrefs.GetInt("ak47"));
+        Assert.Equal(0, PlayerPrefs.GetInt("machinegun"));
         Assert.Equal(50, PlayerPrefs.GetInt("TotalEarning"));
         AssertShows("AK47", false, null);
     }
