@@ -12,7 +12,7 @@ public class VerticalRotation : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-          // Same ping-pong move as VerticalMovement, driven by axis and value in local space.
-          iTweened.MoveTo(gameObject, iTweened.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTweened.LoopType.pingPong,"time",time,"delay",delay));
+          // Rocks there and back about axis to the angle value, where VerticalMovement moves.
+          iTweened.RotateTo(gameObject, iTweened.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTweened.LoopType.pingPong,"time",time,"delay",delay));
     }
 }

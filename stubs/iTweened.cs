@@ -1,5 +1,5 @@
-// Stand-in for the tween library the scripts call (Hash, MoveTo, PunchScale), written from those
-// callers: a tween is a component on its target that moves or scales it in Update.
+// Stand-in for the tween library the scripts call (Hash, MoveTo, RotateTo, PunchScale), written
+// from those callers: a tween is a component on its target that moves, turns or scales it in Update.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -10,7 +10,7 @@ public class iTweened : MonoBehaviour
     public enum LoopType { none, loop, pingPong }
 
     Vector3 from, to;
-    bool punch, isLocal, ignoreTimeScale;
+    bool punch, rotate, isLocal, ignoreTimeScale;
     float time = 1, elapsed;
     EaseType easeType;
     LoopType loopType;
@@ -28,6 +28,15 @@ public class iTweened : MonoBehaviour
     {
         var tween = Add(target, args);
         tween.from = tween.isLocal ? target.transform.localPosition : target.transform.position;
+        tween.to = Axes(args, tween.from);
+    }
+
+    /// <summary>Turns to the angles in degrees of the "x", "y" and "z" keys.</summary>
+    public static void RotateTo(GameObject target, Hashtable args)
+    {
+        var tween = Add(target, args);
+        tween.rotate = true;
+        tween.from = target.transform.eulerAngles;
         tween.to = Axes(args, tween.from);
     }
 
@@ -69,6 +78,7 @@ public class iTweened : MonoBehaviour
         }
 
         if (punch) transform.localScale = from + (to - from) * (MathF.Sin(p * 4 * MathF.PI) * (1 - p));
+        else if (rotate) transform.eulerAngles = from + (to - from) * Ease(p);
         else if (isLocal) transform.localPosition = from + (to - from) * Ease(p);
         else transform.position = from + (to - from) * Ease(p);
     }

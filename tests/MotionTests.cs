@@ -18,22 +18,23 @@ public class MotionTests : GameTest
     }
 
     [Fact]
-    public void PropsFloatThereAndBackForEver()
+    public void PropsFloatAndRockThereAndBackForEver()
     {
         Load("GamePlay");
         Click(() => Get<GameManager>().OnMissionStart());
         Engine.Wait(0.5f);
         Assert.InRange(Of("prop").localPosition.y, 0.99f, 1.01f);
-        Assert.InRange(Of("prop2").localPosition.x, -0.01f, 0.01f);
+        Assert.InRange(Of("prop2").eulerAngles.x, -0.01f, 0.01f);
         Engine.Wait(0.5f);
         Assert.InRange(Of("prop").localPosition.y, 1.99f, 2.01f);
         Engine.Wait(1);
         Assert.InRange(Of("prop").localPosition.y, -0.01f, 0.01f);
         Engine.Wait(0.5f);
-        Assert.InRange(Of("prop2").localPosition.x, 2.99f, 3.01f);
+        Assert.InRange(Of("prop2").eulerAngles.x, 2.99f, 3.01f);
+        Assert.Equal(0, Of("prop2").localPosition.x);
         Engine.Wait(2);
         Assert.InRange(Of("prop").localPosition.y, 0.99f, 1.01f);
-        Assert.InRange(Of("prop2").localPosition.x, -0.01f, 0.01f);
+        Assert.InRange(Of("prop2").eulerAngles.x, -0.01f, 0.01f);
     }
 
     [Fact]
