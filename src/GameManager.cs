@@ -93,12 +93,12 @@ public class GameManager : MonoBehaviour
 		Pausedpanel.SetActive (true);
 		GetComponent<AudioSource> ().PlayOneShot (btsound);
 		// Runs after the pause panel is shown, so the ad opens over it.
-		Adscaller.instance.on_pause_AD ();
+		if (Adscaller.instance != null) Adscaller.instance.on_pause_AD ();
 	}
 
 	public void OnTimesup ()
 	{
-		Adscaller.instance.on_fail_sucess_commercial_AD ();
+		if (Adscaller.instance != null) Adscaller.instance.on_fail_sucess_commercial_AD ();
 		Time.timeScale = 0;
 		ClearGamePlayUI ();
 		Timeuppanel.SetActive (true);
@@ -113,7 +113,7 @@ public class GameManager : MonoBehaviour
 		Failedpanel.SetActive (true);
 
 
-		Adscaller.instance.on_fail_sucess_commercial_AD ();
+		if (Adscaller.instance != null) Adscaller.instance.on_fail_sucess_commercial_AD ();
 		GetComponent<AudioSource> ().PlayOneShot (onfail);
 	}
 
@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour
 		Time.timeScale = 0;
 		ClearGamePlayUI ();
 		Sucesspanel.SetActive (true);
-		Adscaller.instance.on_fail_sucess_commercial_AD ();
+		if (Adscaller.instance != null) Adscaller.instance.on_fail_sucess_commercial_AD ();
 		GetComponent<AudioSource> ().PlayOneShot (onsucess);
 	}
 

@@ -69,7 +69,7 @@ public class MainMenuScript : MonoBehaviour
         {
             isExit = true;
             exitPanel.SetActive(true);
-            Adscaller.instance.on_exit_AD();
+            if (Adscaller.instance != null) Adscaller.instance.on_exit_AD();
         }
         else if (Input.GetKeyDown(KeyCode.Escape) && !isWatchVideo && !isExit && isPrivacyPolicy)
         {
@@ -137,7 +137,7 @@ public class MainMenuScript : MonoBehaviour
     {
         isExit = true;
         exitPanel.SetActive(true);
-        Adscaller.instance.on_exit_AD();
+        if (Adscaller.instance != null) Adscaller.instance.on_exit_AD();
     }
 
     public void YesExit()
