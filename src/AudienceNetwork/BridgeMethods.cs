@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using AudienceNetwork;
-
-namespace AudienceNetform_Placeholder_Removed {
-}
 
 namespace AudienceNetwork {
 	public enum AdPosition
