@@ -127,7 +127,7 @@ public static class Scenes
         prop.axis = "y";
         prop.value = 2;
         prop.time = 1;
-        prop.easeType = iTweened.EaseType.easeInOutSine;
+        prop.easeType = iTween.EaseType.easeInOutSine;
         var prop2 = Make<VerticalRotation>("prop2");
         prop2.axis = "x";
         prop2.value = 3;

@@ -7,7 +7,7 @@ public class VerticalMovement : MonoBehaviour
     public float time;
     public float delay;
     [SerializeField]
-    public iTweened.EaseType easeType;
+    public iTween.EaseType easeType;
 
 
     // Start is called before the first frame update
@@ -15,6 +15,6 @@ public class VerticalMovement : MonoBehaviour
     {
         // axis is passed as a hash key, so value is the local target on that axis; pingPong loops
         // forever.
-        iTweened.MoveTo(gameObject, iTweened.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTweened.LoopType.pingPong,"time",time,"delay",delay));
+        iTween.MoveTo(gameObject, iTween.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTween.LoopType.pingPong,"time",time,"delay",delay));
     }
 }

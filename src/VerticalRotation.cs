@@ -8,11 +8,11 @@ public class VerticalRotation : MonoBehaviour
     public float time;
     public float delay;
     [SerializeField]
-    public iTweened.EaseType easeType;
+    public iTween.EaseType easeType;
     // Start is called before the first frame update
     void Start()
     {
           // Rocks there and back about axis to the angle value, where VerticalMovement moves.
-          iTweened.RotateTo(gameObject, iTweened.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTweened.LoopType.pingPong,"time",time,"delay",delay));
+          iTween.RotateTo(gameObject, iTween.Hash(axis,value,"isLocal",true,"easetype",easeType,"looptype",iTween.LoopType.pingPong,"time",time,"delay",delay));
     }
 }

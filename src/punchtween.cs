@@ -9,7 +9,7 @@ public class punchtween : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-        iTweened.PunchScale(gameObject, iTweened.Hash("x", 1.2f, "y", 1.2f, "time", 1f, "isLocal", true, "ignoretimescale", true, "LoopType", loopType, "oncomplete", "tweenComplete"));
+        iTween.PunchScale(gameObject, iTween.Hash("x", 1.2f, "y", 1.2f, "time", 1f, "isLocal", true, "ignoretimescale", true, "LoopType", loopType, "oncomplete", "tweenComplete"));
     }
     // Update is called once per frame
     void Update()

@@ -1,10 +1,11 @@
-// Stand-in for the tween library the scripts call (Hash, MoveTo, RotateTo, PunchScale), written
-// from those callers: a tween is a component on its target that moves, turns or scales it in Update.
+// Stand-in for iTween, the tween library the scripts call (Hash, MoveTo, RotateTo, PunchScale),
+// written from those callers: a tween is a component on its target that moves, turns or scales it
+// in Update.
 using System;
 using System.Collections;
 using UnityEngine;
 
-public class iTweened : MonoBehaviour
+public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutSine }
     public enum LoopType { none, loop, pingPong }
@@ -49,9 +50,9 @@ public class iTweened : MonoBehaviour
         tween.to = tween.from + Axes(args, new Vector3(0, 0, 0));
     }
 
-    static iTweened Add(GameObject target, Hashtable args)
+    static iTween Add(GameObject target, Hashtable args)
     {
-        var tween = target.AddComponent<iTweened>();
+        var tween = target.AddComponent<iTween>();
         tween.isLocal = args["isLocal"] is true;
         tween.ignoreTimeScale = args["ignoretimescale"] is true;
         if (args["time"] is float time) tween.time = time;
