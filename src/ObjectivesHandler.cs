@@ -48,8 +48,8 @@ public class ObjectivesHandler : MonoBehaviour
     int CurrentObjective;
     int enemies;
     int TotalEnemies;
-    int TotalEnemies2;
-    int TotalEnemies3;
+    int TotalEnemiesShown;
+    int KillsShown;
     void Awake()
     {
     }
@@ -73,11 +73,11 @@ public class ObjectivesHandler : MonoBehaviour
         // totalenemies needs an entry for every mission index. The display total is one more than
         // the count, so 5 shows "0 / 6".
         TotalEnemies = totalenemies[CurrentMission];
-        TotalEnemies2 = totalenemies[CurrentMission] + 1;
+        TotalEnemiesShown = totalenemies[CurrentMission] + 1;
             
         InitMission(CurrentMission);
         mission_starter();
-        enemycount.text = "0 / " + TotalEnemies2;
+        enemycount.text = "0 / " + TotalEnemiesShown;
 
     }
     public void InitMission(int index)
@@ -149,8 +149,8 @@ public class ObjectivesHandler : MonoBehaviour
         print("progressed0");
         ClearObjective(CurrentObjective);
         InitObjective(CurrentObjective + 1);
-        TotalEnemies3++;
-        enemycount.text = TotalEnemies3+" / "+TotalEnemies2;
+        KillsShown++;
+        enemycount.text = KillsShown+" / "+TotalEnemiesShown;
         }
         
     }
